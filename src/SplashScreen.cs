@@ -81,7 +81,7 @@ namespace NorneNo
             public int versioncode;
             private Activity mActivity;
 
-            private string error_1 = "";
+            private string errorMessage = "";
 
             public AsyncValidateSessionWS(Activity activity)
             {
@@ -126,7 +126,7 @@ namespace NorneNo
                     }
                     else
                     {
-                        Android.Widget.Toast.MakeText(mActivity, error_1, ToastLength.Long).Show();
+                        Android.Widget.Toast.MakeText(mActivity, errorMessage, ToastLength.Long).Show();
                     }
                 }
                 errored = false;
